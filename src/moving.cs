@@ -44,6 +44,12 @@ public class moving : MonoBehaviour
 
 	public virtual IEnumerator OnCollisionEnter(Collision collision)
 	{
+		// The collider stays during the wait below, so later touches are ignored.
+		if (this.crashed)
+		{
+			yield break;
+		}
+		this.crashed = true;
 		// Copies the running distance into CurrentScore and raises TopScore only on a strictly
 		// greater value.
 		PlayerPrefs.SetInt("CurrentScore", PlayerPrefs.GetInt("TempScore"));
@@ -80,4 +86,6 @@ public class moving : MonoBehaviour
 	private RaycastHit rayCastHit;
 
 	public GameObject particle;
+
+	private bool crashed;
 }

@@ -102,6 +102,9 @@ public class GameTests
 		InOrder(lines, "sound player", "ad interstitial", "level gameover", "Score -3 6");
 		Assert.True(Label(lines, "Score") > 0);
 		Assert.Equal(Label(lines, "Score"), Label(lines, "High score"));
+		// A second car touching the wrecked car during the wait crashes nothing more.
+		lines = Play("tap play\n" + string.Concat(Enumerable.Repeat(Crash + "tap playagain\n", 20)));
+		Assert.Equal(20, lines.Count(line => line == "sound player"));
 	}
 
 	[Fact]
