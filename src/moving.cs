@@ -37,7 +37,7 @@ public class moving : MonoBehaviour
 			{
 				// Steps toward the touched x at 5 units per smoothed frame time, pinned at y -2
 				// and z 0, so the car eases rather than jumps.
-				this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.rayCastHit.point.x, -2f, (float)0), 5 * Time.smoothDeltaTime);
+				this.transform.position = Vector3.MoveTowards(this.transform.position, new Vector3(this.rayCastHit.point.x, -2f, 0f), 5 * Time.smoothDeltaTime);
 			}
 		}
 	}
