@@ -26,9 +26,9 @@ public class moving : MonoBehaviour
 		}
 		if (transform.position.x > 3)
 		{
-			Vector3 position2 = this.transform.position;
-			position2.x = 3f;
-			this.transform.position = position2;
+			Vector3 position = this.transform.position;
+			position.x = 3f;
+			this.transform.position = position;
 		}
 		if (Input.GetMouseButton(0))
 		{
